@@ -30,6 +30,7 @@ public class DialogManager : MonoBehaviour {
                 reloadSD();
                 shownDialog.SetActive(false);
                 showingDialog = false;
+                shownDialog = null;
             }
         }
     }
