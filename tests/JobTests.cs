@@ -134,9 +134,12 @@ public class JobTests : Play {
         Transform player = Find("Player").transform;
         for(int frame = 0; frame < 250; frame++) {
             Engine.Frame();
-            foreach(string n in names.Where(n => Find(n).activeSelf && Find(n).transform.position.y != 0)) {
+            foreach(string n in names.Where(n => Find(n).activeSelf)) {
+                string text = Find(n).GetComponent<Dialog>().dialogText.GetComponent<TMP_Text>().text;
+                // In the frame it is shown, a dialog has not run yet: no text, not yet under the player.
+                if(text == "") continue;
                 Assert.Equal(player.position.y - 1.83f, Find(n).transform.position.y, 3);
-                seen[n].Add((frame, Find(n).GetComponent<Dialog>().dialogText.GetComponent<TMP_Text>().text));
+                seen[n].Add((frame, text));
             }
         }
         for(int i = 0; i < names.Length; i++) {
