@@ -52,8 +52,10 @@ namespace UnityEngine {
             Input.mouseDown = false;
         }
 
-        /// <summary>Enabled components of that type on objects active in the hierarchy, in the order they were added.</summary>
-        /// Each is checked as it comes, so one deactivated earlier in the same pass is left out.
+        /// <summary>
+        /// Enabled components of that type on objects active in the hierarchy, in the order they were
+        /// added. Each is checked as it comes, so one deactivated earlier in the same pass is left out.
+        /// </summary>
         private static IEnumerable<T> Live<T>() where T : Component =>
             components.OfType<T>().ToList().Where(c => c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled));
 
