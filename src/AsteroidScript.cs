@@ -13,10 +13,14 @@ public class AsteroidScript : MonoBehaviour {
     // Start is called before the first frame update
     void Start() {
         initialScale = transform.localScale;
-        StartCoroutine(life());
 
         ship = GameObject.FindWithTag("ship").GetComponent<ShipScript>();
 
+    }
+
+    // Each time the pool shows it again, the asteroid lives out lifeTimeSeconds anew.
+    void OnEnable() {
+        StartCoroutine(life());
     }
 
     // Update is called once per frame

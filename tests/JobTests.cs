@@ -242,6 +242,17 @@ public class JobTests : Play {
         Assert.Equal(2, cursor.position.y, 3);
         Assert.False(target.activeSelf);
         Assert.Equal(1, target.transform.localScale.x, 2);
+
+        // Shown again from the pool, an asteroid lives out its time once more and hits the ship.
+        Load("GameEnterShip");
+        pool = Get<AsteroidSpawner>("Spawner").pool;
+        pool.RemoveAll(a => !a.activeSelf);
+        ship = Get<ShipScript>("Ship");
+        Assert.True(Until(() => !pool[0].activeSelf, 5.1f));
+        ship.shipIsHit = false;
+        Assert.True(Until(() => pool[0].activeSelf, 5.1f));
+        Assert.True(Until(() => !pool[0].activeSelf, 5.1f));
+        Assert.True(ship.shipIsHit);
     }
 
     [Fact]
@@ -287,6 +298,8 @@ public class JobTests : Play {
         Assert.Equal("A part of the reactor A part of the Orbiter ", Get<Inventory>("Inventory").itemsToStr);
         Do("click -8 0.5");
         Assert.False(ship.shipIsHit);
+        Do("wait 0.02");
+        Assert.Equal("", Get<Inventory>("Inventory").itemsToStr);
     }
 
     [Fact]

@@ -63,7 +63,14 @@ namespace UnityEngine {
             foreach(Coroutine c in coroutines.Where(c => !c.owner.gameObject.activeInHierarchy)) c.done = true;
         }
 
-        private static object Call(MonoBehaviour s, string name, params object[] args) {
+        /// <summary>OnEnable for each enabled script of the object and its children now active in the hierarchy.</summary>
+        internal static void Enable(GameObject o) {
+            if(!o.activeInHierarchy) return;
+            foreach(MonoBehaviour s in o.components.OfType<MonoBehaviour>().Where(s => s.enabled).ToList()) Call(s, "OnEnable");
+            foreach(Transform child in o.transform) Enable(child.gameObject);
+        }
+
+        internal static object Call(MonoBehaviour s, string name, params object[] args) {
             MethodInfo m = s.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if(m == null || m.GetParameters().Length != args.Length) return null;
             try {

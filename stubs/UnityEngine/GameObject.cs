@@ -21,15 +21,19 @@ namespace UnityEngine {
 
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
+        /// <summary>Turning an object on sends OnEnable to the scripts that it brings to life.</summary>
         public void SetActive(bool value) {
+            bool was = activeInHierarchy;
             activeSelf = value;
             if(!value) Engine.StopInactiveCoroutines();
+            else if(!was) Engine.Enable(this);
         }
 
         public T AddComponent<T>() where T : Component, new() {
             T c = new T { gameObject = this };
             components.Add(c);
             Engine.components.Add(c);
+            if(c is MonoBehaviour m && activeInHierarchy) Engine.Call(m, "OnEnable");
             return c;
         }
 
