@@ -21,7 +21,7 @@ public class ShipOutFix : MonoBehaviour
             Vector2 clickedPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             if(GetComponent<BoxCollider2D>().OverlapPoint(clickedPos)){
                 Debug.Log("Fixing");
-                // Replaces the inventory list with a copy without the reactor and Orbiter parts; filerMatching also sets
+                // Drops the reactor and Orbiter parts from the inventory; filerMatching also sets
                 // foundNeeded as a side effect, so the repair check below depends on this line
                 // running first.
                 GameObject.FindWithTag("playerInv").GetComponent<Inventory>().inv= GameObject.FindWithTag("playerInv").GetComponent<Inventory>().inv.Where(x => filerMatching(x)).ToList();
