@@ -43,7 +43,7 @@ public class Player : MonoBehaviour {
 
     public void ManageHealthUI() {
         // Fill is the health fraction, for example 15 of 20 gives 0.75.
-        healthFull.fillAmount = ((float) health/(float) totalHealth);
+        healthFull.fillAmount = (float) health/totalHealth;
     }
 
     public void DealDamage(int dmg) {

@@ -18,7 +18,7 @@ public class SelectAnim : MonoBehaviour
         // Starts the label exactly on the object, keeping its own z so draw order does not change.
         selectText.transform.position = new Vector3(transform.position.x, transform.position.y, selectText.transform.position.z);
         selectText.SetActive(false);
-        sTextTargetY=System.Single.MaxValue;
+        sTextTargetY=float.MaxValue;
     }
 
     // Update is called once per frame
