@@ -9,10 +9,10 @@ public class CanSit : MonoBehaviour {
         // Assuming there's only one GameObject tagged "Player" in the scene
         player = GameObject.FindWithTag("Player");
 
-        // The loop variable hides the component's own transform; the last child named SitPos wins.
-        foreach(Transform transform in transform) {
-            if(transform.gameObject.name == "SitPos") {
-                sitPos = transform.gameObject;
+        // The last child named SitPos wins.
+        foreach(Transform child in transform) {
+            if(child.gameObject.name == "SitPos") {
+                sitPos = child.gameObject;
             }
         }
     }

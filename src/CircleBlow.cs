@@ -22,11 +22,11 @@ public class CircleBlow : MonoBehaviour {
     /// <summary>
     /// Packs a position and a scale into one keyframe.
     /// </summary>
-    private ScriptAnimatorKeyFrames makeNewKeyframeWithV2(Vector2 k, Vector2 o) {
-        ScriptAnimatorKeyFrames sf = new ScriptAnimatorKeyFrames();
-        sf.setKeyFramePos(k.x, k.y);
-        sf.setSizes(o.x, o.y);
-        return sf;
+    private ScriptAnimatorKeyFrames makeNewKeyframeWithV2(Vector2 pos, Vector2 size) {
+        ScriptAnimatorKeyFrames keyframe = new ScriptAnimatorKeyFrames();
+        keyframe.setKeyFramePos(pos.x, pos.y);
+        keyframe.setSizes(size.x, size.y);
+        return keyframe;
     }
 
     // Update is called once per frame

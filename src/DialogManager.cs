@@ -8,8 +8,8 @@ public class DialogManager : MonoBehaviour {
     // Start is called before the first frame update
     void Start() {
         // All dialogs start hidden until one is requested by name.
-        foreach(Transform transform in transform) {
-            transform.gameObject.SetActive(false);
+        foreach(Transform child in transform) {
+            child.gameObject.SetActive(false);
         }
     }
 
@@ -42,9 +42,9 @@ public class DialogManager : MonoBehaviour {
         stopShowingDialog();
 
         // The last child with a matching name is the one chosen.
-        foreach(Transform transform in transform) {
-            if(transform.gameObject.name == name) {
-                shownDialog = transform.gameObject;
+        foreach(Transform child in transform) {
+            if(child.gameObject.name == name) {
+                shownDialog = child.gameObject;
             }
         }
     }

@@ -37,13 +37,13 @@ public class FakeStarAnimation : MonoBehaviour {
         int x = (int) transform.position.x;
         int y = (int) transform.position.y;
 
-        int e = (int) end.transform.position.x;
-        int t = (int) end.transform.position.y;
+        int endX = (int) end.transform.position.x;
+        int endY = (int) end.transform.position.y;
 
-        Vector2 tr = new Vector2(x,y);
-        Vector2 end_ = new Vector2(e,t);
+        Vector2 pos = new Vector2(x,y);
+        Vector2 endPos = new Vector2(endX,endY);
 
-        if(tr == end_) {
+        if(pos == endPos) {
             transform.position = new Vector3(startX, transform.position.y, transform.position.z);
         }
     }

@@ -90,8 +90,8 @@ public class ScriptAnimatorKeyFrames {
         posY = 0;
     }
 
-    public void setSizes(float a, float b) {
-        sizeX = a;
-        sizeY = b;
+    public void setSizes(float sizeX, float sizeY) {
+        this.sizeX = sizeX;
+        this.sizeY = sizeY;
     }
 }

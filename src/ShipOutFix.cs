@@ -21,10 +21,10 @@ public class ShipOutFix : MonoBehaviour
             Vector2 clickedPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             if(GetComponent<BoxCollider2D>().OverlapPoint(clickedPos)){
                 Debug.Log("Fixing");
-                // Drops the reactor and Orbiter parts from the inventory; filerMatching also sets
+                // Drops the reactor and Orbiter parts from the inventory; filterMatching also sets
                 // foundNeeded as a side effect, so the repair check below depends on this line
                 // running first.
-                GameObject.FindWithTag("playerInv").GetComponent<Inventory>().inv= GameObject.FindWithTag("playerInv").GetComponent<Inventory>().inv.Where(x => filerMatching(x)).ToList();
+                GameObject.FindWithTag("playerInv").GetComponent<Inventory>().inv= GameObject.FindWithTag("playerInv").GetComponent<Inventory>().inv.Where(x => filterMatching(x)).ToList();
                 if(foundNeeded){
                     GameObject.FindWithTag("ship").GetComponent<ShipScript>().shipIsHit=false;
                     // Cleared so a later repair needs a new filter pass to succeed.
@@ -39,7 +39,7 @@ public class ShipOutFix : MonoBehaviour
         return GameObject.FindWithTag("ship").GetComponent<ShipScript>().shipIsHit;
     }
 
-    private bool filerMatching(Item item)
+    private bool filterMatching(Item item)
     {
         bool ret=!(item.id == 0)&&!(item.id == 1);
         if(!ret){
