@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the player loop that the host drives one frame at a time.
-// It runs Start, FixedUpdate, the plain 2D physics step, Update and coroutines, finds the message
-// methods by name as Unity does, and writes out an exception from a script as one line.
+// It runs OnEnable, Start, FixedUpdate, the plain 2D physics step, Update and coroutines, finds the
+// message methods by name as Unity does, and writes out an exception from a script as one line.
 using System;
 using System.Collections;
 using System.Collections.Generic;
